@@ -231,49 +231,49 @@ namespace CustomeCrystalReportFields
 
 
         /// <summary>
-        /// Hides each unticked field by suppressing its value object and its heading in Section2.
-        /// Relationship hides four objects, and each graph hides a single object. Object names must
-        /// match the report layout.
+        /// Hides each unticked field by suppressing its value object and its heading in Section3,
+        /// the details. Relationship hides four objects, and each graph hides a single object in
+        /// Section2. Object names must match the report layout.
         /// </summary>
         private void showFields()
         {
             if (!showFullName)
             {
-                crystalReport21.Section2.ReportObjects["FullName1"].ObjectFormat.EnableSuppress = true;
-                crystalReport21.Section2.ReportObjects["FullNameText"].ObjectFormat.EnableSuppress = true;
+                crystalReport21.Section3.ReportObjects["FullName1"].ObjectFormat.EnableSuppress = true;
+                crystalReport21.Section3.ReportObjects["FullNameText"].ObjectFormat.EnableSuppress = true;
             }
             if (!showRelationship)
             {
-                crystalReport21.Section2.ReportObjects["Relationship1"].ObjectFormat.EnableSuppress = true;
-                crystalReport21.Section2.ReportObjects["RelationshipFullName1"].ObjectFormat.EnableSuppress = true;
-                crystalReport21.Section2.ReportObjects["RelationShipNameText"].ObjectFormat.EnableSuppress = true;
-                crystalReport21.Section2.ReportObjects["Text9"].ObjectFormat.EnableSuppress = true;
+                crystalReport21.Section3.ReportObjects["Relationship1"].ObjectFormat.EnableSuppress = true;
+                crystalReport21.Section3.ReportObjects["RelationshipFullName1"].ObjectFormat.EnableSuppress = true;
+                crystalReport21.Section3.ReportObjects["RelationShipNameText"].ObjectFormat.EnableSuppress = true;
+                crystalReport21.Section3.ReportObjects["Text9"].ObjectFormat.EnableSuppress = true;
             }
             if (!showGender)
             {
-                crystalReport21.Section2.ReportObjects["MaleCheckBox1"].ObjectFormat.EnableSuppress = true;
-                crystalReport21.Section2.ReportObjects["GenderText"].ObjectFormat.EnableSuppress = true;
+                crystalReport21.Section3.ReportObjects["MaleCheckBox1"].ObjectFormat.EnableSuppress = true;
+                crystalReport21.Section3.ReportObjects["GenderText"].ObjectFormat.EnableSuppress = true;
             }
             if (!showAge)
             {
-                crystalReport21.Section2.ReportObjects["age1"].ObjectFormat.EnableSuppress = true;
-                crystalReport21.Section2.ReportObjects["AgeText"].ObjectFormat.EnableSuppress = true;
+                crystalReport21.Section3.ReportObjects["age1"].ObjectFormat.EnableSuppress = true;
+                crystalReport21.Section3.ReportObjects["AgeText"].ObjectFormat.EnableSuppress = true;
 
             }
             if (!showAddress)
             {
-                crystalReport21.Section2.ReportObjects["address2"].ObjectFormat.EnableSuppress = true;
-                crystalReport21.Section2.ReportObjects["AddressText"].ObjectFormat.EnableSuppress = true;
+                crystalReport21.Section3.ReportObjects["address2"].ObjectFormat.EnableSuppress = true;
+                crystalReport21.Section3.ReportObjects["AddressText"].ObjectFormat.EnableSuppress = true;
             }
             if (!showNICNo)
             {
-                crystalReport21.Section2.ReportObjects["nicno1"].ObjectFormat.EnableSuppress = true;
-                crystalReport21.Section2.ReportObjects["NICNoText"].ObjectFormat.EnableSuppress = true;
+                crystalReport21.Section3.ReportObjects["nicno1"].ObjectFormat.EnableSuppress = true;
+                crystalReport21.Section3.ReportObjects["NICNoText"].ObjectFormat.EnableSuppress = true;
             }
             if (!showContact)
             {
-                crystalReport21.Section2.ReportObjects["contactnumber1"].ObjectFormat.EnableSuppress = true;
-                crystalReport21.Section2.ReportObjects["ContactNumberText"].ObjectFormat.EnableSuppress = true;
+                crystalReport21.Section3.ReportObjects["contactnumber1"].ObjectFormat.EnableSuppress = true;
+                crystalReport21.Section3.ReportObjects["ContactNumberText"].ObjectFormat.EnableSuppress = true;
             }
             if (!showGenderGraph)
             {
