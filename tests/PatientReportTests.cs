@@ -97,7 +97,7 @@ public class PatientReportTests
         return CloseMessageBox(Get<Button>(form, "showReportBtn").PerformClick);
     }
 
-    /// <summary>Ticks the items as a click does: the tick, then the selection moves to the item.</summary>
+    /// <summary>Ticks the items as clicks do (the tick, then the selection moves to the item) and presses Show Report.</summary>
     static string ShowReport(PatientRerport2 form, params string[] items)
     {
         CheckedListBox list = Get<CheckedListBox>(form, "CBListField");
@@ -131,6 +131,7 @@ public class PatientReportTests
     {
         Thread ui = new Thread(() => typeof(PatientRerport2).Assembly.EntryPoint.Invoke(null, null));
         ui.SetApartmentState(ApartmentState.STA);
+        ui.IsBackground = true;
         ui.Start();
         PatientRerport2 form = null;
         for (int i = 0; i < 100 && form == null; i++)
