@@ -131,7 +131,7 @@ namespace CrystalDecisions.CrystalReports.Engine
                     if (parts[0] == "parameterfield")
                         data.ParameterFields.Add(new ParameterFieldDefinition(parts[1]));
                     else if (parts[0] == "section")
-                        report.Sections.Add(new Section(parts[1], parts.Length > 2 && parts[2] == "details"));
+                        report.Sections.Add(new Section(parts.Length > 2 && parts[2] == "details"));
                     else
                         report.Sections[report.Sections.Count - 1].ReportObjects.Add(new ReportObject(parts[0], parts[1],
                             int.Parse(parts[2]), int.Parse(parts[3]), parts.Length > 4 ? parts[4] : ""));
@@ -170,13 +170,10 @@ namespace CrystalDecisions.CrystalReports.Engine
     {
         private readonly ReportObjects _reportObjects = new ReportObjects();
 
-        public Section(string name, bool details)
+        public Section(bool details)
         {
-            Name = name;
             Details = details;
         }
-
-        public string Name { get; private set; }
 
         /// <summary>True for the details section, which is printed once for each row.</summary>
         public bool Details { get; private set; }
