@@ -5,10 +5,12 @@ using System.Data;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
 using CustomeCrystalReportFields;
+using HMIS.Main.Registration_Comm;
 using MySqlConnector;
 using Xunit;
 
@@ -169,6 +171,18 @@ public class PatientReportTests
     }
 
     [Fact]
+    public void SearchesAtTheSameTimeEachGetTheirOwnRange()
+    {
+        Patients(Patient("March", new DateTime(1999, 3, 2, 9, 0, 0), true), Patient("May", new DateTime(1999, 5, 2, 9, 0, 0), false));
+        // The names that many searches of the month found, on the one shared provider.
+        Func<int, string[]> search = month => Enumerable.Range(0, 500).Select(i => (string)Registration
+            .GetPatientsByRegDate(new DateTime(1999, month, 1), new DateTime(1999, month, 28)).Rows[0]["FullName"]).Distinct().ToArray();
+        Task<string[]> march = Task.Run(() => search(3)), may = Task.Run(() => search(5));
+        Assert.Equal(new[] { "March" }, march.Result);
+        Assert.Equal(new[] { "May" }, may.Result);
+    }
+
+    [Fact]
     public void TheRangeHoldsAllOfItsFirstAndLastDaysAndNoMore()
     {
         Patients(Patient("before", new DateTime(1999, 3, 1, 23, 59, 59), true), Patient("first", new DateTime(1999, 3, 2, 0, 5, 0), true),
@@ -221,6 +235,15 @@ public class PatientReportTests
             Assert.True(report.Section2.ReportObjects["agegraph"].ObjectFormat.EnableSuppress);
             Assert.Same(report, Get<CrystalDecisions.Windows.Forms.CrystalReportViewer>(form, "crystalReportViewer1").ReportSource);
             Assert.Equal(new object[] { 2, 1, 1 }, new[] { "TotalPatient", "TotalMales", "TotalFemales" }.Select(p => Parameter(form, p)));
+
+            // Space on the selected item unticks it and moves no selection.
+            CheckedListBox list = Get<CheckedListBox>(form, "CBListField");
+            list.SetItemChecked(list.Items.IndexOf("NIC_NO"), false);
+            ShowReport(form);
+            AssertOnlyShown(form, "FullName1", "FullNameText");
+            ParameterFields fields = Get<CrystalDecisions.Windows.Forms.CrystalReportViewer>(form, "crystalReportViewer1").ParameterFieldInfo;
+            Assert.Equal(new[] { "TotalPatient", "TotalMales", "TotalFemales", "fromDateString", "toDateString" }, fields.Select(p => p.Name));
+            Assert.All(fields, p => Assert.Single(p.CurrentValues));
         }
     }
 

@@ -116,6 +116,9 @@ namespace CustomeCrystalReportFields
             }
             else
             {
+                // An untick that left the selection where it was raised no SelectedIndexChanged,
+                // so the unticked items' show flags are turned off here first.
+                CBListField_SelectedIndexChanged(sender, e);
                 for (int i = 0; i < CBListField.Items.Count; i++)
                 {
                     if (CBListField.GetItemChecked(i))
@@ -176,6 +179,11 @@ namespace CustomeCrystalReportFields
             // again.
             crystalReportViewer1.ReportSource = null;
             crystalReport21.Close();
+            // The last press's fields are dropped, and the first parameter gets a new field and
+            // value too, as the ones passed in are those of the last press.
+            paramFields.Clear();
+            discValue = new CrystalDecisions.Shared.ParameterDiscreteValue();
+            paramField = new CrystalDecisions.Shared.ParameterField();
             // These parameter names must match the parameters defined in the report.
             paramField.Name = "TotalPatient";
             discValue.Value = dtable.Rows.Count;

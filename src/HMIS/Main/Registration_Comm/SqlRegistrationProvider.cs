@@ -12,7 +12,6 @@ namespace HMIS.Main.Registration_Comm
         #region variables
 
         SqlDatabase _database = null;
-        DbCommand _command = null;  
         string _connectionString;
 
         #endregion
@@ -53,14 +52,14 @@ namespace HMIS.Main.Registration_Comm
 
         public override DataTable GetPatientsByRegDate(DateTime from, DateTime to)
         {
-            // The command is kept in a field, so concurrent calls on the shared provider overwrite
-            // each other's command.
-            _command = database.GetStoredProcCommand("GetPatientsByRegistrationDateLimit");
-            database.AddInParameter(_command, "fromDate", DbType.DateTime, from);
-            database.AddInParameter(_command, "toDate", DbType.DateTime, to);
+            // Each call builds its own command, so concurrent calls on the shared provider keep
+            // their own dates.
+            DbCommand command = database.GetStoredProcCommand("GetPatientsByRegistrationDateLimit");
+            database.AddInParameter(command, "fromDate", DbType.DateTime, from);
+            database.AddInParameter(command, "toDate", DbType.DateTime, to);
             // Only the first result set is returned; any further result sets from the procedure
             // are dropped.
-            return database.ExecuteDataSet(_command).Tables[0];
+            return database.ExecuteDataSet(command).Tables[0];
         }
     }
 
