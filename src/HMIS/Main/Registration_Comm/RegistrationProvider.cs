@@ -40,8 +40,6 @@ namespace HMIS.Main.Registration_Comm
             _provider = new SqlRegistrationProvider(connectionString);
         }
 
-        System.Configuration.Configuration c = System.Configuration.ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);          
-
         return _provider;
          }
 
