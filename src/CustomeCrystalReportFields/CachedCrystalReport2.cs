@@ -56,8 +56,7 @@ namespace CustomeCrystalReportFields
 		{
 		    // A null key means no per-request customization, so every request shares one cache
 		    // entry.
-		    string key = null;
-		    return key;
+		    return null;
 		}
 	}
 }

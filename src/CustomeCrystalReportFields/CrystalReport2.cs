@@ -34,7 +34,7 @@ namespace CustomeCrystalReportFields
 	  	    {
 	  	        // Sections are fetched by index; if the layout has fewer sections this throws
 	  	        // rather than returning null.
-	  	        return this.ReportDefinition.Sections[0] as Section;
+	  	        return this.ReportDefinition.Sections[0];
 	  	    }
 	    }
 
@@ -45,7 +45,7 @@ namespace CustomeCrystalReportFields
 	    {
 	  	    get
 	  	    {
-	  	        return this.ReportDefinition.Sections[1] as Section;
+	  	        return this.ReportDefinition.Sections[1];
 	  	    }
 	    }
 
@@ -55,7 +55,7 @@ namespace CustomeCrystalReportFields
 	    {
 	  	    get
 	  	    {
-	  	        return this.ReportDefinition.Sections[2] as Section;
+	  	        return this.ReportDefinition.Sections[2];
 	  	    }
 	    }
 
@@ -65,7 +65,7 @@ namespace CustomeCrystalReportFields
 	    {
 	  	    get
 	  	    {
-	  	        return this.ReportDefinition.Sections[3] as Section;
+	  	        return this.ReportDefinition.Sections[3];
 	  	    }
 	    }
 
@@ -75,7 +75,7 @@ namespace CustomeCrystalReportFields
 	    {
 	  	    get
 	  	    {
-	  	        return this.ReportDefinition.Sections[4] as Section;
+	  	        return this.ReportDefinition.Sections[4];
 	  	    }
 	    }
 
@@ -87,7 +87,7 @@ namespace CustomeCrystalReportFields
 	  	    {
 	  	        // Parameter fields are matched by position, not name: fromDate must stay first in
 	  	        // the .rpt parameter list, and the same holds for each index below.
-	  	        return this.DataDefinition.ParameterFields[0] as IParameterField;
+	  	        return this.DataDefinition.ParameterFields[0];
 	  	    }
 	    }
 
@@ -97,7 +97,7 @@ namespace CustomeCrystalReportFields
 	    {
 	  	    get
 	  	    {
-	  	        return this.DataDefinition.ParameterFields[1] as IParameterField;
+	  	        return this.DataDefinition.ParameterFields[1];
 	  	    }
 	    }
                 
@@ -111,7 +111,7 @@ namespace CustomeCrystalReportFields
 	    {
 	  	    get
 	  	    {
-	  	        return this.DataDefinition.ParameterFields[2] as IParameterField;
+	  	        return this.DataDefinition.ParameterFields[2];
 	  	    }
 	    }
    
@@ -121,7 +121,7 @@ namespace CustomeCrystalReportFields
 	    {
 	  	    get
 	  	    {
-	  	        return this.DataDefinition.ParameterFields[3] as IParameterField;
+	  	        return this.DataDefinition.ParameterFields[3];
 	  	    }
 	    }
 
@@ -131,7 +131,7 @@ namespace CustomeCrystalReportFields
 	    {
 	  	    get
 	  	    {
-	  	        return this.DataDefinition.ParameterFields[4] as IParameterField;
+	  	        return this.DataDefinition.ParameterFields[4];
 	  	    }
 	    }
 
@@ -145,7 +145,7 @@ namespace CustomeCrystalReportFields
 	    {
 	  	    get
 	  	    {
-	  	        return this.DataDefinition.ParameterFields[5] as IParameterField;
+	  	        return this.DataDefinition.ParameterFields[5];
 	  	    }
 	    }
 
@@ -155,7 +155,7 @@ namespace CustomeCrystalReportFields
 	    {
 	  	    get
 	  	    {
-	  	        return this.DataDefinition.ParameterFields[6] as IParameterField;
+	  	        return this.DataDefinition.ParameterFields[6];
 	  	    }
 	    }
     }

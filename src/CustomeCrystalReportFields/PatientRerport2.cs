@@ -210,14 +210,14 @@ namespace CustomeCrystalReportFields
             paramField = new CrystalDecisions.Shared.ParameterField();
             paramField.Name = "fromDateString";
             // The dates are sent as short date text in the current culture, not as date values.
-            discValue.Value = this.fromDateTimePicker.Value.ToShortDateString().ToString();
+            discValue.Value = this.fromDateTimePicker.Value.ToShortDateString();
             paramField.CurrentValues.Add(discValue);
             paramFields.Add(paramField);
 
             discValue = new CrystalDecisions.Shared.ParameterDiscreteValue();
             paramField = new CrystalDecisions.Shared.ParameterField();
             paramField.Name = "toDateString";
-            discValue.Value = this.toDateTimePicker.Value.ToShortDateString().ToString();
+            discValue.Value = this.toDateTimePicker.Value.ToShortDateString();
             paramField.CurrentValues.Add(discValue);
             paramFields.Add(paramField);
 
