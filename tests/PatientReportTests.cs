@@ -96,7 +96,7 @@ public class PatientReportTests
         fromPicker.Value = fromPicker.MinDate;
         Get<DateTimePicker>(form, "toDateTimePicker").Value = to;
         fromPicker.Value = from;
-        return CloseMessageBox(Get<Button>(form, "showReportBtn").PerformClick);
+        return CloseMessageBox(Get<Button>(form, "btnNext").PerformClick);
     }
 
     /// <summary>Ticks the items as clicks do (the tick, then the selection moves to the item) and presses Show Report.</summary>
@@ -145,9 +145,9 @@ public class PatientReportTests
         form.Invoke((Action)delegate
         {
             Assert.Equal("Patient Report", form.Text);
-            foreach (string control in new[] { "fromDateTimePicker", "toDateTimePicker", "showReportBtn" })
+            foreach (string control in new[] { "fromDateTimePicker", "toDateTimePicker", "btnNext" })
                 Assert.True(Get<Control>(form, control).Visible, control);
-            Assert.Equal("Next", Get<Button>(form, "showReportBtn").Text);
+            Assert.Equal("Next", Get<Button>(form, "btnNext").Text);
             Assert.False(Get<GroupBox>(form, "GBCustomReport").Visible);
             form.Close();
         });

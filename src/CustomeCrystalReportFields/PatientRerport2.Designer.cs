@@ -38,7 +38,7 @@ namespace CustomeCrystalReportFields
             this.label4 = new System.Windows.Forms.Label();
             this.fromDateTimePicker = new System.Windows.Forms.DateTimePicker();
             this.toDateTimePicker = new System.Windows.Forms.DateTimePicker();
-            this.showReportBtn = new System.Windows.Forms.Button();
+            this.btnNext = new System.Windows.Forms.Button();
             this.groupBox2 = new System.Windows.Forms.GroupBox();
             this.crystalReportViewer1 = new CrystalDecisions.Windows.Forms.CrystalReportViewer();
             this.GBCustomReport = new System.Windows.Forms.GroupBox();
@@ -98,22 +98,22 @@ namespace CustomeCrystalReportFields
             this.toDateTimePicker.TabIndex = 1;
             this.toDateTimePicker.ValueChanged += new System.EventHandler(this.toDateTimePicker_ValueChanged);
             // 
-            // showReportBtn
+            // btnNext
             // 
-            this.showReportBtn.Location = new System.Drawing.Point(516, 26);
-            this.showReportBtn.Name = "showReportBtn";
-            this.showReportBtn.Size = new System.Drawing.Size(105, 22);
-            this.showReportBtn.TabIndex = 2;
-            this.showReportBtn.Text = "Next";
-            this.showReportBtn.UseVisualStyleBackColor = true;
-            this.showReportBtn.Click += new System.EventHandler(this.showReportBtn_Click);
+            this.btnNext.Location = new System.Drawing.Point(516, 26);
+            this.btnNext.Name = "btnNext";
+            this.btnNext.Size = new System.Drawing.Size(105, 22);
+            this.btnNext.TabIndex = 2;
+            this.btnNext.Text = "Next";
+            this.btnNext.UseVisualStyleBackColor = true;
+            this.btnNext.Click += new System.EventHandler(this.btnNext_Click);
             // 
             // groupBox2
             // 
             this.groupBox2.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
                         | System.Windows.Forms.AnchorStyles.Right)));
             this.groupBox2.BackColor = System.Drawing.Color.Transparent;
-            this.groupBox2.Controls.Add(this.showReportBtn);
+            this.groupBox2.Controls.Add(this.btnNext);
             this.groupBox2.Controls.Add(this.toDateTimePicker);
             this.groupBox2.Controls.Add(this.fromDateTimePicker);
             this.groupBox2.Controls.Add(this.label4);
@@ -207,7 +207,7 @@ namespace CustomeCrystalReportFields
             // 
             // PatientRerport2
             // 
-            this.AcceptButton = this.showReportBtn;
+            this.AcceptButton = this.btnNext;
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(769, 516);
@@ -234,7 +234,7 @@ namespace CustomeCrystalReportFields
         private System.Windows.Forms.Label label4;
         private System.Windows.Forms.DateTimePicker fromDateTimePicker;
         private System.Windows.Forms.DateTimePicker toDateTimePicker;
-        private System.Windows.Forms.Button showReportBtn;
+        private System.Windows.Forms.Button btnNext;
         private System.Windows.Forms.GroupBox groupBox2;
         private CrystalDecisions.Windows.Forms.CrystalReportViewer crystalReportViewer1;
         private System.Windows.Forms.GroupBox GBCustomReport;

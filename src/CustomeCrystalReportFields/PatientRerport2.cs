@@ -21,7 +21,7 @@ namespace CustomeCrystalReportFields
 
         }
 
-      private void showReportBtn_Click(object sender, System.EventArgs e)
+      private void btnNext_Click(object sender, System.EventArgs e)
          {
               try
               {
@@ -442,7 +442,7 @@ namespace CustomeCrystalReportFields
                 this.CBListField.SetItemChecked(i, false);
             }
             // Enter goes back to triggering Next.
-            this.AcceptButton = this.showReportBtn;
+            this.AcceptButton = this.btnNext;
         }
 
         /// <summary>
