@@ -244,8 +244,8 @@ namespace CustomeCrystalReportFields
 
 
 
-        DateTime n;
-        private DateTime dt;
+        DateTime pickedDate;
+        private DateTime fromDate;
         private System.Data.DataTable dtable;
         private int totalMales = 0;
         private int totalFemales = 0;

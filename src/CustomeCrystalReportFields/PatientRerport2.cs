@@ -27,15 +27,15 @@ namespace CustomeCrystalReportFields
               {
              
 
-              n = fromDateTimePicker.Value;
+              pickedDate = fromDateTimePicker.Value;
               // The start is cut to midnight so the whole first day is included. For example, a
               // pick of 3 Mar 10:15 becomes 3 Mar 00:00.
-              dt = new DateTime(n.Year, n.Month, n.Day);
+              fromDate = new DateTime(pickedDate.Year, pickedDate.Month, pickedDate.Day);
 
-              n = toDateTimePicker.Value;
+              pickedDate = toDateTimePicker.Value;
               // The end is pushed to 23:59:59 of the chosen day so registrations made later that
               // day still match. For example, 5 Mar becomes 5 Mar 23:59:59.
-              dtable = Registration.GetPatientsByRegDate(dt, new DateTime(n.Year, n.Month, n.Day, 23, 59, 59));
+              dtable = Registration.GetPatientsByRegDate(fromDate, new DateTime(pickedDate.Year, pickedDate.Month, pickedDate.Day, 23, 59, 59));
 
               totalMales = 0;
               totalFemales = 0;
